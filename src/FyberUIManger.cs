@@ -100,7 +100,7 @@ public class FyberUIManger : MonoBehaviour
 
 	/// <summary>
 	/// Music is switched by enabling the AudioSource component. This class never calls SetCanPlay
-	/// itself, so the ad-result handler has to.
+	/// itself; HandleSystemCommonEvent's ad-result handler does.
 	/// </summary>
 	public void SetCanPlay()
 	{

@@ -16,6 +16,7 @@ public class HandleSystemCommonEvent : MonoBehaviour {
         // missed.
         SystemCommonEvent.Instance.GameUIEvent.AddListener(OnEvent_Click);
         SystemCommonEvent.Instance.UpdateUILanguageEvent.AddListener(OnLanguageEvent_Click);
+        SystemCommonEvent.Instance.GameUnityADEvent.AddListener(OnADEvent);
 
         // Saved audio settings are applied once here. Later changes arrive through
         // UpdateUILanguageEvent.
@@ -28,15 +29,26 @@ public class HandleSystemCommonEvent : MonoBehaviour {
     void OnDestroy()
     {
         SystemCommonEvent.Instance.GameUIEvent.RemoveListener(OnEvent_Click);
+        SystemCommonEvent.Instance.GameUnityADEvent.RemoveListener(OnADEvent);
+    }
+
+    // The ad-result handler: after any ad result the music plays again, unless its setting is off.
+    void OnADEvent(ShowResult arg0)
+    {
+        if (PlayerAccountDB.SettingMusic != 0)
+        {
+            FyberUIManger.Instance.SetCanPlay();
+        }
     }
 
 	void OnEvent_Click(UIParameterInfo arg0)
 	{
-		// Only Button_5_GoMainPage changes state, by loading Level_01. Button_101 only logs, and
-		// Button_4 is not matched.
+		// Button_1_StartGame starts the game with its first boss wave, and Button_5_GoMainPage loads
+		// Level_01 anew. Button_101 only logs, and Button_4 is not matched.
 		if (arg0.ButtonCMD == AppConfig.Button_1_StartGame)
         {
-
+            GameController.Instence.IsStart = true;
+            CreatOtherElement.Instence.CreatBossBeforePower();
         }
         else if (arg0.ButtonCMD == AppConfig.Button_2_GameSetting)
         {
