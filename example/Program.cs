@@ -87,12 +87,14 @@ public static class Program
 		else if (command == "click" && words.Length == 3)
 		{
 			GameObject go = Engine.Objects.FirstOrDefault(o => o.name == words[1]);
-			MonoBehaviour target = go?.GetComponents<MonoBehaviour>().FirstOrDefault(b => b.GetType().GetMethod(words[2], Type.EmptyTypes) != null);
-			if (target == null)
+			var target = (go?.GetComponents<MonoBehaviour>() ?? new MonoBehaviour[0])
+				.Select(component => (component, method: component.GetType().GetMethod(words[2], Type.EmptyTypes)))
+				.FirstOrDefault(pair => pair.method != null);
+			if (target.method == null)
 			{
 				return false;
 			}
-			target.GetType().GetMethod(words[2], Type.EmptyTypes).Invoke(target, null);
+			target.method.Invoke(target.component, null);
 		}
 		else if (command == "setting" && words.Length == 3 && int.TryParse(words[2], out n) && (words[1] == "music" || words[1] == "sound"))
 		{
