@@ -30,6 +30,7 @@ public class HandleSystemCommonEvent : MonoBehaviour {
     {
         SystemCommonEvent.Instance.GameUIEvent.RemoveListener(OnEvent_Click);
         SystemCommonEvent.Instance.GameUnityADEvent.RemoveListener(OnADEvent);
+        SystemCommonEvent.Instance.UpdateUILanguageEvent.RemoveListener(OnLanguageEvent_Click);
     }
 
     // The ad-result handler: after any ad result the music plays again, unless its setting is off.

@@ -168,12 +168,11 @@ public class PlayerAccountDB
 		}
 	}
 	/// <summary>
-	/// v is an increment, not a new total. It is added to the cached field, which is refreshed only
-	/// when GetWinCount is read.
+	/// v is an increment, not a new total. It is added to the stored count.
 	/// </summary>
 	public static void SetWinCount(int v)
 	{
-		m_WinCount += v ;
+		m_WinCount = GetWinCount + v ;
 		PlayerPrefs.SetInt ("WinCount", m_WinCount);
 	}
 	//--------Game:任务奖励的钱-----
@@ -373,7 +372,7 @@ public class PlayerAccountDB
 		}
 	}
 	/// <summary>
-	/// A negative argument resets the count to 0. Otherwise v is added to the cached field and the
+	/// A negative argument resets the count to 0. Otherwise v is added to the stored count and the
 	/// sum is stored.
 	/// </summary>
 	public static void AddPlayerDieCount(int v)
@@ -381,7 +380,7 @@ public class PlayerAccountDB
 		if(v < 0 ){
 			m_PlayerDieCount = 0 ;
 		}else{
-			m_PlayerDieCount+=v ;
+			m_PlayerDieCount = PlayerDieCount + v ;
 		}
 		PlayerPrefs.SetInt ("PlayerDieCount", m_PlayerDieCount);
 	}
@@ -414,12 +413,11 @@ public class PlayerAccountDB
 		}
 	}
 	/// <summary>
-	/// Adds to the cached m_CoinCount, which reflects PlayerPrefs only after CoinCount has been
-	/// read. If it has not been read, the sum starts from the field initializer.
+	/// Adds to the stored balance.
 	/// </summary>
 	public static void AddCoin(int v)
 	{
-		m_CoinCount += v ;
+		m_CoinCount = CoinCount + v ;
 		PlayerPrefs.SetInt ("CoinCount", m_CoinCount);
 	}
 	/// <summary>
@@ -427,7 +425,7 @@ public class PlayerAccountDB
 	/// </summary>
 	public static void DownCoin(int v)
 	{
-		m_CoinCount -= v ;
+		m_CoinCount = CoinCount - v ;
 		if(m_CoinCount<0){
 			m_CoinCount = 0 ;
 		}
@@ -444,7 +442,7 @@ public class PlayerAccountDB
 	}
 	public static void AddSpecail(int v)
 	{
-		m_SpecailCoin += v ;
+		m_SpecailCoin = SpecailCoin + v ;
 		PlayerPrefs.SetInt ("SpecailCoin", m_SpecailCoin);
 	}
 	/// <summary>
@@ -452,7 +450,7 @@ public class PlayerAccountDB
 	/// </summary>
 	public static void DownSpecail(int v)
 	{
-		m_SpecailCoin -= v ;
+		m_SpecailCoin = SpecailCoin - v ;
 		if(m_SpecailCoin<0){
 			m_SpecailCoin = 0 ;
 		}

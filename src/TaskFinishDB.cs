@@ -61,11 +61,11 @@ public class TaskFinishDB
 		}
 	}
 	/// <summary>
-	/// v is added to the cached field, not stored as a new total.
+	/// v is added to the stored total.
 	/// </summary>
 	public static void SetAllLongTime(int v)
 	{
-		m_AllLongTime += v ;
+		m_AllLongTime = GetAllLongTime + v ;
 		PlayerPrefs.SetInt ("AllLongTime", m_AllLongTime);
 	}
 
@@ -83,7 +83,7 @@ public class TaskFinishDB
 	/// </summary>
 	public static void SetTaskFinishCount(int v)
 	{
-		m_TaskFinishCount += v ;
+		m_TaskFinishCount = GetTaskFinishCount + v ;
 		PlayerPrefs.SetInt ("TaskFinishCount", m_TaskFinishCount);
 	}
 
@@ -102,7 +102,7 @@ public class TaskFinishDB
 	/// </summary>
 	public static void SetLookAdCount(int v)
 	{
-		m_LookAdCount += v ;
+		m_LookAdCount = GetLookAdCount + v ;
 		PlayerPrefs.SetInt ("LookAdCount", m_LookAdCount);
 	}
 
@@ -120,7 +120,7 @@ public class TaskFinishDB
 	/// </summary>
 	public static void SetEscape(int v)
 	{
-		m_Escape += v ;
+		m_Escape = GetEscape + v ;
 		PlayerPrefs.SetInt ("Escape", m_Escape);
 	}
 
@@ -138,7 +138,7 @@ public class TaskFinishDB
 	/// </summary>
 	public static void SetShareGame(int v)
 	{
-		m_ShareGame += v ;
+		m_ShareGame = GetShareGame + v ;
 		PlayerPrefs.SetInt ("ShareGame", m_ShareGame);
 	}
 
@@ -156,7 +156,7 @@ public class TaskFinishDB
 	/// </summary>
 	public static void SetCommentOurGame(int v)
 	{
-		m_CommentOurGame += v ;
+		m_CommentOurGame = GetCommentOurGame + v ;
 		PlayerPrefs.SetInt ("CommentOurGame", m_CommentOurGame);
 	}
 

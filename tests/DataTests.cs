@@ -36,14 +36,20 @@ public class DataTests
 	public void WalletAddsAndSpendsButNeverGoesBelowZero()
 	{
 		Assert.Equal(0, PlayerAccountDB.CoinCount);
+		PlayerPrefs.SetInt("CoinCount", 40);				// saved by an earlier run and not read since
 		PlayerAccountDB.AddCoin(30);
+		Assert.Equal(70, PlayerAccountDB.CoinCount);
+		PlayerPrefs.SetInt("CoinCount", 30);
 		PlayerAccountDB.DownCoin(10);
 		Assert.Equal(20, PlayerAccountDB.CoinCount);
 		PlayerAccountDB.DownCoin(50);
 		Assert.Equal(0, PlayerAccountDB.CoinCount);
 
 		Assert.Equal(0, PlayerAccountDB.SpecailCoin);
+		PlayerPrefs.SetInt("SpecailCoin", 4);
 		PlayerAccountDB.AddSpecail(5);
+		Assert.Equal(9, PlayerAccountDB.SpecailCoin);
+		PlayerPrefs.SetInt("SpecailCoin", 5);
 		PlayerAccountDB.DownSpecail(2);
 		Assert.Equal(3, PlayerAccountDB.SpecailCoin);
 		PlayerAccountDB.DownSpecail(9);
@@ -148,6 +154,9 @@ public class DataTests
 			value.add(2);
 			value.add(3);
 			Assert.Equal(5, value.get());
+			PlayerPrefs.DeleteAll();					// the total the next add starts from is the stored one
+			value.add(4);
+			Assert.Equal(4, value.get());
 		}
 
 		PlayerAccountDB.SetFirstEnter(0);
