@@ -25,13 +25,13 @@ public class TaskFinishDB
 	public static int GetDownSuZi
 	{
 		get{ 
-			m_DownPath = PlayerPrefs.GetInt ("DownSuZi",0);
-			return m_DownPath;
+			m_DownSuZi = PlayerPrefs.GetInt ("DownSuZi",0);
+			return m_DownSuZi;
 		}
 	}
 	public static void SetDowmSuZiCount(int v)
 	{
-		m_DownPath = v ;
+		m_DownSuZi = v ;
 		PlayerPrefs.SetInt ("DownSuZi", v);
 	}
 
