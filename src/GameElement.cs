@@ -182,13 +182,9 @@ public class GameElement : MonoBehaviour
 
             // Random integer wander point, with x in -15..14 and y in -10..7, because the integer
             // Random.Range excludes its max.
-            Vector3 pst = Vector3.zero;
-            int X = 0;
-            int Y = 0;
-            Y = Random.Range(-10, 8);
-            X = Random.Range(-15, 15);
-            pst = new Vector3(X, Y, 0);
-            return pst;
+            int Y = Random.Range(-10, 8);
+            int X = Random.Range(-15, 15);
+            return new Vector3(X, Y, 0);
         }
     /// <summary>
     /// Boss电网移动方法

@@ -79,8 +79,8 @@ public class PlayerAccountDB
 	/// </summary>
 	public static void SetFirstEnter(int v)
 	{
-		m_FirstEnter = 1 ;//var := 1
-		PlayerPrefs.SetInt ("FirstEnter", 1);//var := 1
+		m_FirstEnter = 1 ;
+		PlayerPrefs.SetInt ("FirstEnter", 1);
 	}
 
 
@@ -100,7 +100,7 @@ public class PlayerAccountDB
 	public static void SetFirstPlayGame(int v)
 	{
 		m_FirstPlayGame = 1 ;
-		PlayerPrefs.SetInt ("FirstPlayGame", 1);//var := 1
+		PlayerPrefs.SetInt ("FirstPlayGame", 1);
 	}
 
 	//--------选择数据------
@@ -207,7 +207,7 @@ public class PlayerAccountDB
 
 
 	//-------------------------原型管理-------------------------------------
-	private static List<GameObject> m_FishPrefabList = new List<UnityEngine.GameObject>();
+	private static List<GameObject> m_FishPrefabList = new List<GameObject>();
 
 	public static List<GameObject> GetFishPrefabList {
 		get{ 
@@ -466,13 +466,11 @@ public class PlayerAccountDB
 
 	public static ThemeInfo GetThemeInfo()
 	{
-		ThemeInfo themeInfo= LoadGameConfigDB.Instance.GetThemeInfo (  CurrentTheme );
-		return themeInfo;
+		return LoadGameConfigDB.Instance.GetThemeInfo (  CurrentTheme );
 	}
 	public static ThemeInfo GetThemeInfoByID(int id)
 	{
-		ThemeInfo themeInfo= LoadGameConfigDB.Instance.GetThemeInfo (  id );
-		return themeInfo;
+		return LoadGameConfigDB.Instance.GetThemeInfo (  id );
 	}
 	public static GameUIDataTable GetUIConfig()
 	{
@@ -592,18 +590,13 @@ public class PlayerAccountDB
 	}
 	public static bool IsEverBought(int roleID)
 	{
-		bool s = false;
-		if(CurrentShopBuyRole.Contains(roleID)){
-			s= true;
-		}
-		return s;
+		return CurrentShopBuyRole.Contains(roleID);
 	}
 
 
 	public static int CurrentUseRoleID{
 		get{ 
-			int c = PlayerPrefs.GetInt ("CurrentUseRoleID", 1);
-			return c;
+			return PlayerPrefs.GetInt ("CurrentUseRoleID", 1);
 		}
 	}
 	public static void SaveCurrentUseRoleID(int id)
