@@ -40,7 +40,7 @@ public class ShopBuyRoleInfo
     public int ID = 1;
 
     [Tooltip("价钱")]
-    public int Price = 200;                                   //商店角色购买价格
+    public int Price = AppConfig.BuyRolePrice;                //商店角色购买价格
 }
 
 [System.Serializable]
