@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.Events;
 using Xunit;
 
-/// <summary>The data jobs, through the classes' public calls as the game's panels make them.</summary>
+/// <summary>The player data and the event hub, through their public calls as the game's panels make them.</summary>
 public class DataTests
 {
 	public DataTests()

@@ -10,7 +10,7 @@ using Xunit;
 // PlayerPrefs, the event hub and the singletons are static.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>The scene jobs, run as the example runs Level_01 on the stand-in engine.</summary>
+/// <summary>The scene, run as the example runs Level_01 on the stand-in engine.</summary>
 public class SceneTests
 {
 	public SceneTests()
