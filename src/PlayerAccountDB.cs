@@ -404,7 +404,7 @@ public class PlayerAccountDB
 
 	//-------------------------MoneyShop-------------------------------------
 	//---------CoinCount
-	private static int m_CoinCount = 2 ;
+	private static int m_CoinCount = 0 ;
 	public static int CoinCount
 	{
 		get{ 
